@@ -6,7 +6,7 @@ using Xunit;
 namespace SmartPayment.Tests
 {
     /// <summary>
-    /// The account jobs through AccountBLL.Instance; each test uses account ids of its own.
+    /// The account jobs through AccountBLL.Instance.
     /// </summary>
     public class AccountTests
     {
@@ -19,22 +19,14 @@ namespace SmartPayment.Tests
         }
 
         [Fact]
-        public void AddAccount_StoresTheCallersIdAndName()
+        public void AddAccount_ThenGetAccount_GivesOnlyThatAccount()
         {
             Assert.True(AccountBLL.Instance.AddAccount(Account(11, "Cash")));
+            AccountBLL.Instance.AddAccount(Account(12, "Bank"));
 
             AccountEntity stored = Assert.Single(AccountBLL.Instance.GetAccount("11"));
             Assert.Equal(11, stored.AccountID);
             Assert.Equal("Cash", stored.AccountName);
-        }
-
-        [Fact]
-        public void GetAccount_GivesOnlyTheAccountWithThatId()
-        {
-            AccountBLL.Instance.AddAccount(Account(21, "Bank"));
-            AccountBLL.Instance.AddAccount(Account(22, "Card"));
-
-            Assert.Equal("Card", Assert.Single(AccountBLL.Instance.GetAccount("22")).AccountName);
         }
 
         [Fact]

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace SmartPayment.Tests
 {
     /// <summary>
-    /// Points SMARTPAYMENT_DB, once for the run, at a new database file beside the tests.
+    /// Points SMARTPAYMENT_DB, once for the run, at a new database file.
     /// </summary>
     internal static class TestDatabase
     {

@@ -10,9 +10,6 @@ namespace SmartPayment.DAL
     /// </summary>
     public abstract class BaseDAL : IDisposable
     {
-        /// <summary>
-        /// The schema: one table for accounts and one for payments.
-        /// </summary>
         private const string Schema =
             "CREATE TABLE IF NOT EXISTS Account (AccountID INTEGER PRIMARY KEY, AccountName TEXT);" +
             "CREATE TABLE IF NOT EXISTS Payment (AccountID INTEGER, TransactionDateTime TEXT, " +
@@ -29,15 +26,11 @@ namespace SmartPayment.DAL
             _Connection = new SqliteConnection(
                 Environment.GetEnvironmentVariable("SMARTPAYMENT_DB") ?? "Data Source=SmartPayment.db");
             _Connection.Open();
-            using (SqliteCommand command = CreateCommand(Schema))
-            {
-                command.ExecuteNonQuery();
-            }
+            Execute(Schema);
         }
 
         /// <summary>
-        /// Creates a command on this connection; the values are bound, in order, to the
-        /// parameters $0, $1 and so on, a null as DBNull.
+        /// Creates a command whose values are bound, in order, to $0, $1 and so on.
         /// </summary>
         protected SqliteCommand CreateCommand(string sql, params object[] values)
         {
@@ -51,8 +44,16 @@ namespace SmartPayment.DAL
         }
 
         /// <summary>
-        /// Closes the connection.
+        /// Runs the command; returns the number of rows affected.
         /// </summary>
+        protected int Execute(string sql, params object[] values)
+        {
+            using (SqliteCommand command = CreateCommand(sql, values))
+            {
+                return command.ExecuteNonQuery();
+            }
+        }
+
         public void Dispose()
         {
             _Connection.Dispose();

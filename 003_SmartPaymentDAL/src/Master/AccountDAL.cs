@@ -57,13 +57,5 @@ namespace SmartPayment.DAL.Master
         {
             return Execute("DELETE FROM Account WHERE AccountID = $0", entity.AccountID);
         }
-
-        private int Execute(string sql, params object[] values)
-        {
-            using (SqliteCommand command = CreateCommand(sql, values))
-            {
-                return command.ExecuteNonQuery();
-            }
-        }
     }
 }

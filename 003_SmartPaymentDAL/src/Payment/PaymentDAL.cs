@@ -9,16 +9,12 @@ namespace SmartPayment.DAL.Payment
     /// </summary>
     public class PaymentDAL : BaseDAL
     {
-        private const string Select =
-            "SELECT AccountID, TransactionDateTime, InCome, OutCome, Detail, ImportDate, ImportTime " +
-            "FROM Payment WHERE AccountID = $0";
-
         /// <summary>
-        /// Gets the account's payments in order of TransactionDateTime.
+        /// Gets all the account's payments in order of TransactionDateTime.
         /// </summary>
         public PaymentCollectionEntity GetPayment(int accountID)
         {
-            return ReadPayments(CreateCommand(Select + " ORDER BY TransactionDateTime", accountID));
+            return GetPaymentByDate(accountID, DateTime.MinValue, DateTime.MaxValue);
         }
 
         /// <summary>
@@ -27,9 +23,27 @@ namespace SmartPayment.DAL.Payment
         /// </summary>
         public PaymentCollectionEntity GetPaymentByDate(int accountID, DateTime fromDate, DateTime toDate)
         {
-            return ReadPayments(CreateCommand(
-                Select + " AND TransactionDateTime BETWEEN $1 AND $2 ORDER BY TransactionDateTime",
-                accountID, fromDate, toDate));
+            PaymentCollectionEntity payments = new PaymentCollectionEntity();
+            using (SqliteCommand command = CreateCommand(
+                "SELECT AccountID, TransactionDateTime, InCome, OutCome, Detail, ImportDate, ImportTime FROM Payment " +
+                "WHERE AccountID = $0 AND TransactionDateTime BETWEEN $1 AND $2 ORDER BY TransactionDateTime",
+                accountID, fromDate, toDate))
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    PaymentEntity payment = new PaymentEntity();
+                    payment.Account.AccountID = reader.GetInt32(0);
+                    payment.TransactionDateTime = reader.GetDateTime(1);
+                    payment.InCome = reader.GetDouble(2);
+                    payment.OutCome = reader.GetDouble(3);
+                    payment.Detail = reader.IsDBNull(4) ? null : reader.GetString(4);
+                    payment.ImportDate = reader.GetDateTime(5);
+                    payment.ImportTime = reader.GetDateTime(6);
+                    payments.Add(payment);
+                }
+            }
+            return payments;
         }
 
         /// <summary>
@@ -56,28 +70,6 @@ namespace SmartPayment.DAL.Payment
                 transaction.Commit();
             }
             return rows == paymentCollection.Count;
-        }
-
-        private PaymentCollectionEntity ReadPayments(SqliteCommand command)
-        {
-            PaymentCollectionEntity payments = new PaymentCollectionEntity();
-            using (command)
-            using (SqliteDataReader reader = command.ExecuteReader())
-            {
-                while (reader.Read())
-                {
-                    PaymentEntity payment = new PaymentEntity();
-                    payment.Account.AccountID = reader.GetInt32(0);
-                    payment.TransactionDateTime = reader.GetDateTime(1);
-                    payment.InCome = reader.GetDouble(2);
-                    payment.OutCome = reader.GetDouble(3);
-                    payment.Detail = reader.IsDBNull(4) ? null : reader.GetString(4);
-                    payment.ImportDate = reader.GetDateTime(5);
-                    payment.ImportTime = reader.GetDateTime(6);
-                    payments.Add(payment);
-                }
-            }
-            return payments;
         }
     }
 }
