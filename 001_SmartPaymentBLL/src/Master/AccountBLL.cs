@@ -11,12 +11,12 @@ namespace SmartPayment.BLL.Master
     public class AccountBLL
     {
         /// <summary>
-        /// Singleton instatnce of AccountBLL class
+        /// Singleton instance of AccountBLL class
         /// </summary>   
-        private static AccountBLL _Instatnce = new AccountBLL();
+        private static AccountBLL _Instance = new AccountBLL();
 
         /// <summary>
-        /// Instatnce of AccountBLL class
+        /// Instance of AccountBLL class
         /// </summary>
         public static AccountBLL Instance
         {
@@ -24,11 +24,11 @@ namespace SmartPayment.BLL.Master
             {
                 // The field is already set at type initialisation, so a new instance is only
                 // created here if it was cleared.
-                if (_Instatnce == null)
+                if (_Instance == null)
                 {
-                    _Instatnce = new AccountBLL();
+                    _Instance = new AccountBLL();
                 }
-                return _Instatnce;
+                return _Instance;
             }
         }
 

@@ -11,12 +11,12 @@ namespace SmartPayment.BLL.Payment
     public class PaymentBLL
     {
         /// <summary>
-        /// Singleton instatnce of PaymentBLL class
+        /// Singleton instance of PaymentBLL class
         /// </summary>   
-        private static PaymentBLL _Instatnce = new PaymentBLL();
+        private static PaymentBLL _Instance = new PaymentBLL();
 
         /// <summary>
-        /// Instatnce of PaymentBLL class
+        /// Instance of PaymentBLL class
         /// </summary>
         public static PaymentBLL Instance
         {
@@ -24,11 +24,11 @@ namespace SmartPayment.BLL.Payment
             {
                 // The field is set when the type is initialised, so this branch only runs if the
                 // field has been cleared since.
-                if (_Instatnce == null)
+                if (_Instance == null)
                 {
-                    _Instatnce = new PaymentBLL();
+                    _Instance = new PaymentBLL();
                 }
-                return _Instatnce;
+                return _Instance;
             }
         }
 
