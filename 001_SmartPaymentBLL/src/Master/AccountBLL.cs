@@ -70,7 +70,7 @@ namespace SmartPayment.BLL.Master
                 {
                     // The data layer returns a count of affected rows. Any positive count means
                     // success, so zero rows gives false rather than an exception.
-                    return (dal.AddAccount(entity) > 0) ? true : false;
+                    return dal.AddAccount(entity) > 0;
                    
                 }
             }
@@ -91,7 +91,7 @@ namespace SmartPayment.BLL.Master
                 using (AccountDAL dal = new AccountDAL())
                 {
                     // An update that matches no account returns false instead of throwing.
-                    return (dal.UpdateAccount(entity) > 0) ? true : false;
+                    return dal.UpdateAccount(entity) > 0;
                    
                 }
             }
@@ -112,7 +112,7 @@ namespace SmartPayment.BLL.Master
             {
                 using (AccountDAL dal = new AccountDAL())
                 {
-                    return (dal.DeleteAccount(entity) > 0) ? true : false;
+                    return dal.DeleteAccount(entity) > 0;
 
                 }
             }
